@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Text.RegularExpressions;
 using System.Data.SqlClient;
-using Infragistics.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;

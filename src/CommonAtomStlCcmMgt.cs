@@ -3,7 +3,6 @@ using CoreFS.CA06;
 using System.Collections;
 using System.Data;
 using System.Windows.Forms;
-using CoreFS.Msg;
 namespace Core.Mes.Client.Common
 {
     /// <summary>

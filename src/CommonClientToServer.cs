@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CoreFS.CA06;
-using CoreFS.Msg;
 using System.Collections;
 
 namespace Core.Mes.Client.Common

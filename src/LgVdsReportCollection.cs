@@ -1,6 +1,5 @@
 using System.Data;
 using CoreFS.CA06;
-using CoreFS.Msg;
 using System.Windows.Forms;
 using Core.Mes.Client.Common.LgDbMgt;
 

@@ -10,8 +10,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using Infragistics.Excel;
-using Core.Mes.Client.Comm;
 using AxSHDocVw;
 using System.ComponentModel;
 using CoreFS.CA06;
