@@ -88,7 +88,7 @@ namespace Core.Mes.Client.Common
                 catch
                 { }
             }
-            return heatSeq == 0 ? 1 : ifBreak == false ? heatSeq + 1 : heatSeq;
+            return heatSeq == 0 ? 1 : ifBreak == false ? recCnt + 1 : heatSeq;
         }
         //根据炉次号获取连铸钢锭编号获取炉次序号
         public  int returnHeatSeqByCastSeq(string heatNo,string vCastNo)
@@ -123,7 +123,7 @@ namespace Core.Mes.Client.Common
                 catch
                 { }
             }
-            return heatSeq == 0 ? 1 : ifBreak == false ? heatSeq + 1 : heatSeq;
+            return heatSeq == 0 ? 1 : ifBreak == false ? recCnt + 1 : heatSeq;
         }
         //转义sql字符串中的单引号
         private static string escapeSqlValue(string value)

@@ -1,0 +1,180 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Text.RegularExpressions;
+using Core.Mes.Client.Common.LgDbMgt;
+using Xunit;
+
+namespace Core.Mes.Client.Common.Tests
+{
+    public class DataJobTests : IDisposable
+    {
+        private readonly TestDb db = new TestDb();
+
+        public void Dispose()
+        {
+            db.Dispose();
+        }
+
+        private void BaseInfo()
+        {
+            db.Exec("create table scm_base_info (basecode text, basename text, sortcode text)");
+            db.Exec("insert into scm_base_info values (@p0, @p1, @p2)", "01", "甲", "BC");
+            db.Exec("insert into scm_base_info values (@p0, @p1, @p2)", "02", "乙", "BC");
+            db.Exec("insert into scm_base_info values (@p0, @p1, @p2)", "X", "other", "ZZ");
+        }
+
+        private void Cast()
+        {
+            db.Exec("create table \"tbg02_charge_comm@xg3q\" (charge_no text, cast_no text)");
+            foreach (string heat in new[] { "H1", "H2", "H3", "H4" })
+                db.Exec("insert into \"tbg02_charge_comm@xg3q\" values (@p0, @p1)", heat, "C1");
+            db.Exec("create table stl_ccm_optinfo (heatno text, mouldno text, optdate text)");
+            db.Exec("create table \"j#stl_ccm_optinfo\" (heatno text, mouldno text, optdate text)");
+            db.Exec("insert into stl_ccm_optinfo values (@p0, @p1, @p2)", "H3", "M1", "2026-01-01 03:00");
+            db.Exec("insert into stl_ccm_optinfo values (@p0, @p1, @p2)", "H1", "M1", "2026-01-01 01:00");
+            db.Exec("insert into \"j#stl_ccm_optinfo\" values (@p0, @p1, @p2)", "H2", "M1", "2026-01-01 02:00");
+        }
+
+        private void Journaled(string table)
+        {
+            db.Exec("create table " + table + " (heatno text, info text)");
+            db.Exec("create table \"j#" + table + "\" (heatno text, info text)");
+            db.Exec("insert into " + table + " values (@p0, @p1)", "H1", "live");
+            db.Exec("insert into \"j#" + table + "\" values (@p0, @p1)", "H1", "journal");
+        }
+
+        [Fact]
+        public void ReturnDataSetGivesTheRowsInBothForms()
+        {
+            BaseInfo();
+            string sql = "select basecode from scm_base_info order by basecode";
+
+            Assert.Equal(3, DbCommon.returnDataSet(sql, db.ob).Tables[0].Rows.Count);
+            Assert.Equal("01", DbCommon.returnDataSet(new ClientParam(sql, db.ob)).Tables[0].Rows[0]["BASECODE"]);
+        }
+
+        [Fact]
+        public void ExecuteDbNoQueryRunsStatementOrReturnsTheError()
+        {
+            BaseInfo();
+
+            Assert.Equal("", DbCommon.executeDbNoQuery("delete from scm_base_info where sortcode = 'ZZ'", db.ob));
+            Assert.Equal(2, DbCommon.returnDataSet("select * from scm_base_info", db.ob).Tables[0].Rows.Count);
+            Assert.Contains("no_such_table", DbCommon.executeDbNoQuery("delete from no_such_table", db.ob));
+        }
+
+        [Fact]
+        public void EjgzCommandGoesThroughTheServerAndTqMesAnswersEmpty()
+        {
+            BaseInfo();
+            LgDbMgt.IDbCommand cmd = DbCommandFactory.createDbCommand(DbCommandType.Ejgz);
+
+            Assert.Equal("", cmd.ExecuteNonQuery(new DbClientParam("delete from scm_base_info where sortcode = 'ZZ'", db.ob)));
+            Assert.Equal(2, DbCommandFactory.createDbCommand().ExecuteReader(new DbClientParam("select * from scm_base_info", db.ob)).Tables[0].Rows.Count);
+            Assert.Empty(DbCommandFactory.createDbCommand(DbCommandType.TqMes).ExecuteReader(new DbClientParam("select * from scm_base_info", db.ob)).Tables);
+        }
+
+        [Fact]
+        public void CommonClientToServerCallsTheNamedServerMethod()
+        {
+            BaseInfo();
+            CommonClientToServer client = new CommonClientToServer();
+            client.ob = db.ob;
+            string strErr;
+
+            DataSet ds = client.ExecuteQueryFunctions("Core.IxvoZa.Server.Common.ComDBExecute", "doSimpleQuery", "select * from scm_base_info", out strErr);
+            Assert.Equal("", strErr);
+            Assert.Equal(3, ds.Tables[0].Rows.Count);
+
+            client.ExecuteQueryFunctions("Core.IxvoZa.Server.Common.ComDBExecute", "noSuchMethod", "select 1", out strErr);
+            Assert.Contains("noSuchMethod", strErr);
+        }
+
+        [Fact]
+        public void ScmBaseInfoIsReadBySortCode()
+        {
+            BaseInfo();
+
+            Assert.Equal(2, lgCommon.returnDsForScmBase_Info(" and sortcode = 'BC'", db.ob).Tables[0].Rows.Count);
+            Assert.Equal(1, DbCommon.returnDataSet(lgCommon.returnScm_Base_InfoBySort_Code("ZZ"), db.ob).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void PlanGivesCastNoOfHeatAndHeatNosOfCast()
+        {
+            Cast();
+
+            Assert.Equal("C1", CommonLgPlanMgt.return3qCastNoByHeatNo(new ClientParam("", " and CHARGE_NO = 'H2'", db.ob)));
+            Assert.Equal(new ArrayList { "H1", "H2", "H3", "H4" }, CommonLgPlanMgt.returnHeatNoListByCastNo(new ClientParam("", " and CAST_NO = 'C1'", db.ob)));
+        }
+
+        [Fact]
+        public void HeatSequenceInCastCountsCcmRecordsByTime()
+        {
+            Cast();
+            CommonAtomStlCcmMgt ccm = new CommonAtomStlCcmMgt(new ClientParam(db.ob));
+
+            Assert.Equal(2, ccm.returnHeatSeqByCastSeq("H2"));
+            Assert.Equal(4, ccm.returnHeatSeqByCastSeq("H4"));
+            Assert.Equal(3, ccm.returnHeatSeqByCastSeq("H3", "M1"));
+            Assert.Equal(4, ccm.returnHeatSeqByCastSeq("H4", "M1"));
+        }
+
+        [Fact]
+        public void HmpRecordsIncludeJournalButWorkingRecordsDoNot()
+        {
+            Journaled("stl_hmp_optinfo");
+            ClientParamWithSqlConditionAndOpenBase param = new ClientParamWithSqlConditionAndOpenBase(" and a.heatno = 'H1'", db.ob);
+
+            Assert.Equal(2, CommonAtomStlHmpMgt.returnDsOfHmpInfo(param).Tables[0].Rows.Count);
+            Assert.Equal("live", CommonAtomStlHmpMgt.returnDsOfHmpWorkingInfo(param).Tables[0].Rows[0]["INFO"]);
+            Assert.Single(CommonAtomStlHmpMgt.returnDsOfHmpWorkingInfo(param).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void ImportedIronAndTemperatureSamplingAreRead()
+        {
+            Journaled("stl_mis_importiron");
+            Journaled("stl_hmp_tempsampling");
+
+            Assert.Single(CommonAtomStlMisImpOrtironmMgt.returnDsStlMisImpOrtironm(new ClientParam("", " and heatno = 'H1'", db.ob)).Tables[0].Rows);
+            Assert.Single(CommonAtomStlMisImpOrtironmMgt.returnDsForStl_Hmp_Tempsampling(new ClientParamWithSqlConditionAndOpenBase(" and heatno = 'H1'", db.ob)).Tables[0].Rows);
+        }
+
+        [Fact]
+        public void OxygenBlowingIncludesJournal()
+        {
+            Journaled("stl_rhs_oxygenblowing");
+
+            Assert.Equal(2, CommonAtomStlRhsMgt.returnDsOfStl_Rhs_Oxygenblowing(new ClientParamWithSqlConditionAndOpenBase(" and heatno = 'H1'", db.ob)).Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void ReportSqlBuildersFillEveryPlaceholder()
+        {
+            ArrayList list = new ArrayList();
+            for (int i = 0; i < 9; i++)
+                list.Add(" and c" + i + " = 1");
+            string[] sqls =
+            {
+                SqlCollectionBof.returnSqlOfBofForwardReport(list),
+                SqlCollectionBof.returnSqlOfBofOperatioReport(list),
+                SqlCollection.CcmSqlCollection.ReturnSqlOfLgProdueceReport(list),
+                SqlCollection.CcmSqlCollection.returnSqlOfMidPackageAndSpeed(list),
+                SqlCollection.LfsSqlCollection.returnSqlOfLfs_Operation(list),
+                SqlCollectionCcm.ReturnSqlOfCcmDlReport(list),
+                SqlCollectionVds.VdsReportSqlCollection.returnSqlOfVdsReportDailyOperation(list),
+                SqlCollection.CcmSqlCollection.returnSqlOfCcmOption(" and c0 = 1"),
+                SqlCollection.CcmSqlCollection.returnSqlStrCastCcmSpeed(" and c0 = 1"),
+                SqlCollectionCcm.returnSqlForMinSpeedAndMaxSpeedForHeatNo(" and c0 = 1"),
+            };
+
+            foreach (string sql in sqls)
+            {
+                Assert.DoesNotMatch(new Regex(@"\{\d+\}"), sql);
+                Assert.Contains(" and c0 = 1", sql);
+            }
+        }
+    }
+}
