@@ -286,9 +286,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsFloat(string str)
         {
-            // The dot group is unescaped, so any single character may stand between the digit
-            // runs.
-            Regex reg1 = new Regex(@"^[0-9]*(.)?[0-9]+$", RegexOptions.IgnoreCase);
+            Regex reg1 = new Regex(@"^[0-9]*(\.)?[0-9]+$", RegexOptions.IgnoreCase);
             return reg1.IsMatch(str.Trim());
         }
 
@@ -352,7 +350,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsEMail(string str)
         {
-            Regex reg1 = new Regex(@"w+([-+.]w+)*@w+([-.]w+)*.w+([-.]w+)*");
+            Regex reg1 = new Regex(@"\w+([-+.]\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
             return reg1.IsMatch(str);
         }
 
@@ -361,7 +359,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsPhoneNumber(string str)
         {
-            Regex reg1 = new Regex(@"((d{3,4})|d{3,4}-)?d{7,8}(-d{3})*");
+            Regex reg1 = new Regex(@"((\d{3,4})|\d{3,4}-)?\d{7,8}(-\d{3})*");
             return reg1.IsMatch(str);
         }
 
@@ -370,7 +368,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsChinese(string str)
         {
-            Regex reg1 = new Regex(@"u4e00-u9fa5");
+            Regex reg1 = new Regex(@"[\u4e00-\u9fa5]");
             return reg1.IsMatch(str);
         }
 
@@ -379,7 +377,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsDoubleByteChar(string str)
         {
-            Regex reg1 = new Regex(@"[^x00-xff]");
+            Regex reg1 = new Regex(@"[^\x00-\xff]");
             return reg1.IsMatch(str);
         }
 
@@ -397,7 +395,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsIPAddress(string str)
         {
-            Regex reg1 = new Regex(@"d+.d+.d+.d+");
+            Regex reg1 = new Regex(@"\d+\.\d+\.\d+\.\d+");
             return reg1.IsMatch(str);
         }
         
@@ -408,7 +406,7 @@ namespace Core.Mes.Client.Common
         /// <returns>经过处理的字符串</returns>
         public static string RemoveHtmlTags(string toEvaluate)
         {
-            Regex r = new Regex(@"s/<[a-zA-Z/][^>]*>//g", RegexOptions.IgnoreCase);
+            Regex r = new Regex(@"<[a-zA-Z/][^>]*>", RegexOptions.IgnoreCase);
             return r.Replace(toEvaluate, "");
         }
 
