@@ -3,7 +3,7 @@ using System.Data;
 using Core.Mes.Client.Common;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(DisableTestParallelization = true, MaxParallelThreads = 1)]
 
 namespace Core.Mes.Client.Common.Tests
 {
