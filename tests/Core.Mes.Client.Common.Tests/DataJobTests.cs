@@ -92,6 +92,24 @@ namespace Core.Mes.Client.Common.Tests
         }
 
         [Fact]
+        public void CoreClientParamMgtBuildsRequests()
+        {
+            ArrayList conditions = new ArrayList(), sqls = new ArrayList();
+            DataTable dt = new DataTable();
+
+            CoreFS.CA06.CoreClientParam list = CoreClientParamMgt.ReturnCoreClientParamWithListConditionForQuery(conditions, sqls, dt);
+            CoreFS.CA06.CoreClientParam named = CoreClientParamMgt.ReturnCoreClientParamForQuery("S", "M", "select 1", dt);
+            CoreFS.CA06.CoreClientParam exec = CoreClientParamMgt.ReturnCoreClientParamForExecuteNoQuery("delete from t");
+
+            Assert.Equal("Core.IxvoZa.Server.Common.ComDBQuery.doQuery", list.ServerName + "." + list.MethodName);
+            Assert.Equal(new object[] { conditions, sqls }, list.ServerParams);
+            Assert.Same(dt, list.SourceDataTable);
+            Assert.Equal("S.M", named.ServerName + "." + named.MethodName);
+            Assert.Equal(new object[] { "select 1" }, named.ServerParams);
+            Assert.Equal("Core.IxvoZa.Server.Common.ComDBExecute.ExcuteNoParameter", exec.ServerName + "." + exec.MethodName);
+        }
+
+        [Fact]
         public void ScmBaseInfoIsReadBySortCode()
         {
             BaseInfo();
@@ -107,6 +125,11 @@ namespace Core.Mes.Client.Common.Tests
 
             Assert.Equal("C1", CommonLgPlanMgt.return3qCastNoByHeatNo(new ClientParam("", " and CHARGE_NO = 'H2'", db.ob)));
             Assert.Equal(new ArrayList { "H1", "H2", "H3", "H4" }, CommonLgPlanMgt.returnHeatNoListByCastNo(new ClientParam("", " and CAST_NO = 'C1'", db.ob)));
+
+            db.Exec("create table ppc_steel_heat (heatno text, aim_grade_code text)");
+            db.Exec("insert into ppc_steel_heat values (@p0, @p1)", "H1", "Q235");
+            DataSet ppc = CommonLgPlanMgt.returnDsOfPpc_Steel_Heat(new ClientParam(CommonAtomForLgResMgt.returnSqlOfPpc_Steel_Heat(" and a.heatno = 'H1'"), db.ob));
+            Assert.Equal("Q235", CommonLgPlanMgt.returnPpc_SteelColumnValueByColumnName(ppc, "aim_grade_code"));
         }
 
         [Fact]
@@ -119,6 +142,7 @@ namespace Core.Mes.Client.Common.Tests
             Assert.Equal(4, ccm.returnHeatSeqByCastSeq("H4"));
             Assert.Equal(3, ccm.returnHeatSeqByCastSeq("H3", "M1"));
             Assert.Equal(4, ccm.returnHeatSeqByCastSeq("H4", "M1"));
+            Assert.Equal("M1", CommonAtomStlCcmMgt.returnDsOfCcmInfo(new ClientParamWithSqlConditionAndOpenBase(" and heatno = 'H2'", db.ob)).Tables[0].Rows[0]["MOULDNO"]);
         }
 
         [Fact]

@@ -127,6 +127,14 @@ namespace Core.Mes.Client.Common.Tests
         }
 
         [Fact]
+        public void CellCopyPutsTheTextOnTheClipboard()
+        {
+            Globals.cellCopy("H1");
+
+            Assert.Equal("H1", Clipboard.GetText());
+        }
+
+        [Fact]
         public void SetUltraGridColumnsReadOnlyMakesEveryColumnActivateOnly()
         {
             UltraGrid grid = new UltraGrid { DataSource = Codes() };
@@ -174,6 +182,7 @@ namespace Core.Mes.Client.Common.Tests
                 form.SetRowBackColor("ID > 1", "ID", Color.Red, dt, grid, true);
 
                 Assert.Equal(new[] { "CA07", "0101" }, form.QueryStrings);
+                Assert.Equal(new Point(0, -20), frmStyleBase.GetChildWindowLocation(Screen.PrimaryScreen.Bounds.Size));
                 Assert.Equal(FilterUIType.FilterRow, grid.DisplayLayout.Override.FilterUIType);
                 Assert.Empty(grid.DisplayLayout.Bands[0].ColumnFilters);
                 Assert.True(grid.DisplayLayout.GroupByBox.Hidden);

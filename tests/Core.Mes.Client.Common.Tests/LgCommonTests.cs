@@ -1,4 +1,6 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Net;
 using System.Data;
 using Core.Mes.Client.Common;
 using Xunit;
@@ -48,6 +50,25 @@ namespace Core.Mes.Client.Common.Tests
         {
             Assert.Equal("", lgCommon.returnColumnValueFromDsByColumnName(Heats(), "heatno"));
             Assert.Equal("A1", lgCommon.returnColumnValueFromDsByColumnName(Heats("A1"), "heatno"));
+        }
+
+        [Fact]
+        public void DataSetChecksAndStringFormat()
+        {
+            Assert.True(lgCommon.isNullOrEmptyDataSetCheck(Heats()));
+            Assert.False(lgCommon.isNullOrEmptyDataSetCheck(new DataSet()));
+            Assert.False(lgCommon.isDataSetDataFoundCheck(Heats()));
+            Assert.False(lgCommon.isDataSetDataFoundCheck(null));
+            Assert.Equal("a = 1 and b = {2}", lgCommon.stringFormat("a = {0} and b = {1}", new ArrayList { "1", "{2}" }));
+        }
+
+        [Fact]
+        public void LocalIpAddressesAreAddresses()
+        {
+            List<string> ips = lgCommon.returnLocalComputerIpAddress();
+
+            Assert.NotEmpty(ips);
+            Assert.All(ips, ip => IPAddress.Parse(ip));
         }
     }
 }
