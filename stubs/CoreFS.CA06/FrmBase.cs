@@ -2,7 +2,6 @@
 // server class that ServerName names, by reflection, in this process.
 using System;
 using System.Data;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -30,9 +29,7 @@ namespace CoreFS.CA06
         {
             try
             {
-                int dot = param.ServerName.LastIndexOf('.');
-                Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(param.ServerName)).FirstOrDefault(t => t != null)
-                    ?? Assembly.Load(param.ServerName.Substring(0, dot)).GetType(param.ServerName, true);
+                Type type = Assembly.Load(param.ServerName.Substring(0, param.ServerName.LastIndexOf('.'))).GetType(param.ServerName, true);
                 MethodInfo method = type.GetMethod(param.MethodName);
                 if (method == null)
                     throw new MissingMethodException(param.ServerName, param.MethodName);
