@@ -31,7 +31,7 @@ namespace Core.Mes.Client.Common
                 dsResult = DbCommon.returnDataSet(CommonAtomForLgResMgt.returnSqlOfStl_Ccm_Optinfo(param.sqlCondition), param.ob);
             }
             catch
-            { }
+            { throw; }
             return dsResult;
 
         }
@@ -43,7 +43,7 @@ namespace Core.Mes.Client.Common
                 dsResult = DbCommon.returnDataSet(CommonAtomForLgResMgt.returnSqlOfStl_Ccm_Optinfo(sqlConditon), _cParam.ob);
             }
             catch
-            { }
+            { throw; }
             return dsResult;
 
         }
@@ -61,7 +61,7 @@ namespace Core.Mes.Client.Common
                 castNo = CommonLgPlanMgt.return3qCastNoByHeatNo(my_c_param1);
             }
             catch
-            { }
+            { throw; }
             if (castNo.Length > 0)
             {
                 ArrayList alCastNo = new ArrayList();
@@ -86,7 +86,7 @@ namespace Core.Mes.Client.Common
                     }
                 }
                 catch
-                { }
+                { throw; }
             }
             return heatSeq == 0 ? 1 : ifBreak == false ? recCnt + 1 : heatSeq;
         }
@@ -104,7 +104,7 @@ namespace Core.Mes.Client.Common
                     DataSet ds1 = returnDsOfCcmInfo(string.Format(" and MOULDNO = '{0}'", escapeSqlValue(ccNo)));
                     {
                         DataSet ds1New = lgCommon.returnDsByAscOrderFromSourceDataSet(ds1, "OPTDATE");
-                        if (ds1New == null && ds1New.Tables.Count == 0)
+                        if (ds1New == null || ds1New.Tables.Count == 0)
                             return 1;
                         recCnt = ds1New.Tables[0].Rows.Count;
                         if (recCnt == 0)
@@ -121,7 +121,7 @@ namespace Core.Mes.Client.Common
                     }
                 }
                 catch
-                { }
+                { throw; }
             }
             return heatSeq == 0 ? 1 : ifBreak == false ? recCnt + 1 : heatSeq;
         }

@@ -24,6 +24,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -44,6 +45,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -65,6 +67,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;

@@ -24,6 +24,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -46,6 +47,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;

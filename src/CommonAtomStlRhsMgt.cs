@@ -17,7 +17,7 @@ namespace Core.Mes.Client.Common
                 dsResult = (DbCommon.returnDataSet(SqlCollection.RhsSqlCollection.returnSqlOfStl_Rhs_Oxygenblowing(param.sqlCondition), param.ob));
             }
             catch
-            { }
+            { throw; }
             return dsResult;
         }
     }

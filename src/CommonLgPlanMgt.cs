@@ -30,7 +30,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -53,7 +53,7 @@ namespace Core.Mes.Client.Common
             }
             catch ( Exception ex)
             {
-
+                throw;
             }
 
             return "";
@@ -76,6 +76,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -98,6 +99,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -122,7 +124,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return cast_no;
@@ -154,7 +156,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
 

@@ -40,11 +40,15 @@ namespace Core.Mes.Client.Common
 
                 frm.ExecuteQueryToDataTable(param, CoreInvokeType.CLIENTINVOKE);
 
+                if (param.ReturnCode != 0)
+                    throw new Exception(param.ReturnInfo);
+
                 ds.Tables.Add(dt);
 
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -67,11 +71,15 @@ namespace Core.Mes.Client.Common
 
                 frm.ExecuteQueryToDataTable(param1, CoreInvokeType.CLIENTINVOKE);
 
+                if (param1.ReturnCode != 0)
+                    throw new Exception(param1.ReturnInfo);
+
                 ds.Tables.Add(dt);
 
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -107,6 +115,7 @@ namespace Core.Mes.Client.Common
                 }
                 catch (Exception ex)
                 {
+                    return ex.Message;
                 }
 
                 rValue = param.ReturnInfo.ToString();
@@ -116,7 +125,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-                return rValue;
+                return ex.Message;
             }
         }
 

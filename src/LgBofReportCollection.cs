@@ -32,7 +32,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -53,7 +53,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -81,7 +81,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;

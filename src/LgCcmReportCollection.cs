@@ -26,6 +26,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;
@@ -46,7 +47,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -67,7 +68,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -92,7 +93,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -117,7 +118,7 @@ namespace Core.Mes.Client.Common
             {
                 ds = DbCommon.returnDataSet(SqlCollectionCcm.returnSqlForMinSpeedAndMaxSpeedForHeatNo(param.sqlCondition), param.ob);
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
 
             return ds;
         }

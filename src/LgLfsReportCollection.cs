@@ -27,6 +27,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return ds;

@@ -24,7 +24,7 @@ namespace Core.Mes.Client.Common
                 dsResult = DbCommandFactory.createDbCommand(DbCommandType.Ejgz).ExecuteReader(new DbClientParam(sql, param.ob));
             }
             catch
-            { }
+            { throw; }
             return dsResult;
         }
     }

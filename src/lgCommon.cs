@@ -33,7 +33,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -104,6 +104,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return "";
@@ -142,7 +143,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;
@@ -182,7 +183,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
 
             return ds;

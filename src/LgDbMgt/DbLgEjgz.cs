@@ -17,10 +17,13 @@ namespace Core.Mes.Client.Common.LgDbMgt
                 DataTable dtResult = new DataTable();
                 CoreClientParam ccp = CoreClientParamMgt.ReturnCoreClientParamForQuery(param.sqlStr, dtResult);
                 fb.ExecuteQueryToDataTable(ccp, CoreInvokeType.Void);
+                if (ccp.ReturnCode != 0)
+                    throw new Exception(ccp.ReturnInfo);
                 dsResult.Tables.Add(dtResult);
             }
             catch
             {
+                throw;
             }
             return dsResult;
         }
@@ -38,15 +41,17 @@ namespace Core.Mes.Client.Common.LgDbMgt
                 {
                     fb.ExecuteNonQuery(cp, CoreInvokeType.Void);
                 }
-                catch
+                catch (Exception ex)
                 {
+                    return ex.Message;
                 }
 
                 rstr = cp.ReturnInfo.ToString();
                 return cp.ReturnInfo.ToString();
             }
-            catch
+            catch (Exception ex)
             {
+                return ex.Message;
             }
             return rstr;
         }

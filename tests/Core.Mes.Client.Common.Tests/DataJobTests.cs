@@ -65,6 +65,21 @@ namespace Core.Mes.Client.Common.Tests
         }
 
         [Fact]
+        public void FailedQueriesRaiseTheServersErrorInsteadOfAnsweringEmpty()
+        {
+            string sql = "select * from no_such_table";
+            ClientParamWithSqlConditionAndOpenBase report = new ClientParamWithSqlConditionAndOpenBase(new ArrayList { "", "", "", "", "", "", "", "", "" }, db.ob);
+
+            Assert.Contains("no_such_table", Assert.ThrowsAny<Exception>(() => DbCommon.returnDataSet(sql, db.ob)).Message);
+            Assert.Contains("no_such_table", Assert.ThrowsAny<Exception>(() => DbCommon.returnDataSet(new ClientParam(sql, db.ob))).Message);
+            Assert.Contains("no_such_table", Assert.ThrowsAny<Exception>(() => DbCommandFactory.createDbCommand().ExecuteReader(new DbClientParam(sql, db.ob))).Message);
+            Assert.ThrowsAny<Exception>(() => LgBofReportCollection.returnDsOfBofForwardReport(report));
+            Assert.ThrowsAny<Exception>(() => LgBofReportCollection.returnDsOfBofOperationReport(report));
+            Assert.ThrowsAny<Exception>(() => LgBofReportCollection.ReturnDsOfLgProdueceReport(report));
+            Assert.ThrowsAny<Exception>(() => LgLfsReportCollection.returnDsOfLfsOperation(report));
+        }
+
+        [Fact]
         public void EjgzCommandGoesThroughTheServerAndTqMesAnswersEmpty()
         {
             BaseInfo();
