@@ -366,19 +366,17 @@ namespace Core.Mes.Client.Common
                                                                     count(1) billetnum,
                                                                     sum(nvl(t.weight, 0)) billetwgt
                                                              from   stl_incision t
-                                                             group  by heatno,
-                                                                       weight
+                                                             group  by heatno
                                                              union all
                                                              select t.heatno,
                                                                     count(1) billetnum,
                                                                     sum(nvl(t.weight, 0)) billetwgt
                                                              from   y#stl_incision t
-                                                             group  by heatno,
-                                                                       weight) s) t9 on t.heatno = t9.heatno
+                                                             group  by heatno) s) t9 on t.heatno = t9.heatno
                                         left   join (select y.* --LFS
                                                      from   (select x.*,
                                                                     count(1) over(partition by x.heatno) cnt,
-                                                                    row_number() over(partition by x.heatno order by x.assaytypecode desc, x.assaydate desc) xh,
+                                                                    row_number() over(partition by x.heatno order by x.assaytypecode, x.assaydate) xh,
                                                                     substr(x.assaytypecode, 1, 1) gw
                                                              from   (select *
                                                                      from   stl_chemelement
@@ -395,7 +393,7 @@ namespace Core.Mes.Client.Common
                                         left   join (select y.* --CCM
                                                      from   (select x.*,
                                                                     count(1) over(partition by x.heatno) cnt,
-                                                                    row_number() over(partition by x.heatno order by x.assaytypecode desc, x.assaydate desc) xh,
+                                                                    row_number() over(partition by x.heatno order by x.assaytypecode, x.assaydate) xh,
                                                                     substr(x.assaytypecode, 1, 1) gw
                                                              from   (select *
                                                                      from   stl_chemelement
@@ -608,7 +606,7 @@ namespace Core.Mes.Client.Common
                                     to_char(a.SELESTARTTIME, 'hh24:mi') SELESTARTTIME,
                                     to_char(a.SELEENDTIME, 'hh24:mi') SELEENDTIME,
                                     a.SELETIME,
-                                    a.ARRIVETEMPT LEAVETEMPT,
+                                    a.ARRIVETEMPT,
                                     '' PPM,
                                     h.BLOWARPRESS,
                                     h.ARFLUX,

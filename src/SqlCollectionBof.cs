@@ -152,8 +152,6 @@ namespace Core.Mes.Client.Common
                                                 t.ironpotwgt,
                                                 t.wsteelwgt,
                                                 t.pigironwgt,
-                                                t.changestarttime,
-                                                t.openoxygentime,
                                                 t.irontemperature,
                                                 t.terminusc,
                                                 t.terminuso2,
@@ -251,7 +249,6 @@ namespace Core.Mes.Client.Common
                                                            and t9.xh = t9.cnt then
                                                        t9.si
                                                     end) over(partition by t.heatno) z_si,
-                                                t4.cast_id ccmno,
                                                 (t4.cast_id) || '-' || (t4.cast_seq) ccmno,
                                                 t.memo,
                                                 to_char(t.optdate, 'yyyy-MM-dd hh24:mi') optdisp
@@ -281,7 +278,7 @@ namespace Core.Mes.Client.Common
                                 left   join (select y.*
                                              from   (select x.*,
                                                             count(1) over(partition by x.heatno) cnt,
-                                                            row_number() over(partition by x.heatno order by x.assaytypecode desc, x.assaydate desc) xh,
+                                                            row_number() over(partition by x.heatno order by x.assaytypecode, x.assaydate) xh,
                                                             substr(x.assaytypecode, 1, 1) gw
                                                      from   (select *
                                                              from   stl_chemelement

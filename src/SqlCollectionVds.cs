@@ -103,9 +103,9 @@ namespace Core.Mes.Client.Common
                                                 max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.CU  end) over(partition by a.HEATNO) C_CU,
                                                 max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.N  end) over(partition by a.HEATNO) C_N,
                                                 max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.B  end) over(partition by a.HEATNO) C_B,
-                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.N  end) over(partition by a.HEATNO) C_NI,
-                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.B  end) over(partition by a.HEATNO) C_MO,
-                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.N  end) over(partition by a.HEATNO) C_CR,
+                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.NI  end) over(partition by a.HEATNO) C_NI,
+                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.MO  end) over(partition by a.HEATNO) C_MO,
+                                                max(case when a.HEATNO = t4.HEATNO and t4.xh = t4.cnt then t4.CR  end) over(partition by a.HEATNO) C_CR,
  				                                GetStandardVaule(a.HEATNO,t4.MN,t4.NI,t4.MO,t4.NB,t4.V,t4.ALS,t4.CR,t4.CU) CFFC,
                                                 '' ETGYEXRECORD
                                   from (select *

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Text.RegularExpressions;
 using Core.Mes.Client.Common.LgDbMgt;
@@ -42,6 +43,27 @@ namespace Core.Mes.Client.Common.Tests
             db.Exec("create table \"j#" + table + "\" (heatno text, info text)");
             db.Exec("insert into " + table + " values (@p0, @p1)", "H1", "live");
             db.Exec("insert into \"j#" + table + "\" values (@p0, @p1)", "H1", "journal");
+        }
+
+        // The names of the outer select list's columns, upper-cased.
+        private static List<string> Columns(string sql)
+        {
+            List<string> names = new List<string>();
+            Regex from = new Regex(@"\G\s+from\s", RegexOptions.IgnoreCase);
+            int depth = 0, start = sql.IndexOf("select") + 6;
+            for (int i = start; i < sql.Length; i++)
+            {
+                if (sql[i] == '(') depth++;
+                else if (sql[i] == ')') depth--;
+                bool end = depth == 0 && from.Match(sql, i).Success;
+                if (depth == 0 && (sql[i] == ',' || end))
+                {
+                    names.Add(Regex.Match(sql.Substring(start, i - start), @"(\w+)\s*$").Groups[1].Value.ToUpper());
+                    if (end) break;
+                    start = i + 1;
+                }
+            }
+            return names;
         }
 
         [Fact]
@@ -214,6 +236,26 @@ namespace Core.Mes.Client.Common.Tests
                 Assert.DoesNotMatch(new Regex(@"\{\d+\}"), sql);
                 Assert.Contains(" and c0 = 1", sql);
             }
+        }
+
+        [Fact]
+        public void ReportSqlReadsEachColumnFromItsOwnSource()
+        {
+            ArrayList list = new ArrayList { "", "", "", "", "", "", "", "", "" };
+            string bof = SqlCollectionBof.returnSqlOfBofOperatioReport(list);
+            string bofFinal = bof.Substring(0, bof.IndexOf(") t2 on"));
+            List<string> bofColumns = Columns(bof);
+
+            Assert.Single(bofColumns, "CCMNO");
+            Assert.Single(bofColumns, "CHANGESTARTTIME");
+            Assert.Single(bofColumns, "OPENOXYGENTIME");
+            Assert.DoesNotContain(" desc", bofFinal.Substring(bofFinal.LastIndexOf("row_number()")));
+            Assert.Single(Columns(SqlCollection.LfsSqlCollection.returnSqlOfLfs_Operation(list)), "LEAVETEMPT");
+            foreach (Match m in Regex.Matches(SqlCollectionVds.VdsReportSqlCollection.returnSqlOfVdsReportDailyOperation(list), @"then t4\.(\w+)\s+end\) over\(partition by a\.HEATNO\) C_(\w+)"))
+                Assert.Equal(m.Groups[2].Value, m.Groups[1].Value, true);
+            string produce = SqlCollection.CcmSqlCollection.ReturnSqlOfLgProdueceReport(list);
+            Assert.DoesNotMatch(new Regex(@"group\s+by\s+heatno,\s*weight"), produce);
+            Assert.DoesNotContain(" desc", produce);
         }
     }
 }
