@@ -313,8 +313,7 @@ namespace Core.Mes.Client.Common
         /// </summary>
         public static bool IsNumber(string str)
         {
-            // Every part is optional, so an empty string, "+" or "." also matches.
-            Regex reg1 = new Regex(@"^[+-]?[0123456789]*[.]?[0123456789]*$");
+            Regex reg1 = new Regex(@"^[+-]?(?=[.]?[0123456789])[0123456789]*[.]?[0123456789]*$");
             return reg1.IsMatch(str);
         }
 
@@ -565,7 +564,7 @@ namespace Core.Mes.Client.Common
                 // Higher groups get their unit (万, 亿, 万亿) only when the group is not all zeros;
                 // the lowest group always gets 元. More than four groups would index past the unit
                 // array.
-                if (j < sectionCount)
+                if (j > 1)
                 {
                     if (Convert.ToInt32(s) != 0)
                     {
@@ -614,9 +613,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception exp)
             {
-                // Load and creation failures are only written to the console; the user sees
-                // nothing.
-                Console.WriteLine(exp.Message);
+                MessageBox.Show(exp.Message);
             }
         }
 

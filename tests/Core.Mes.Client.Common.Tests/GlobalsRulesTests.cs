@@ -47,6 +47,7 @@ namespace Core.Mes.Client.Common.Tests
         {
             Assert.Equal("壹佰贰拾叁元肆角伍分", Globals.ConvertNumberToChinese("12345"));
             Assert.Equal("壹万零壹元零角零分", Globals.ConvertNumberToChinese("1000100"));
+            Assert.Equal("壹万元零角零分", Globals.ConvertNumberToChinese("1000000"));
             Assert.Equal("伍分", Globals.ConvertNumberToChinese("5"));
             Assert.Equal("零元整", Globals.ConvertNumberToChinese(""));
         }
