@@ -456,7 +456,7 @@ namespace Core.Mes.Client.Common
                     {
                         if (row.IsDataRow == false)
                             continue;
-                        DataRow[] Rows = subdt.Select(key + "=" + getStr(row.Cells[key].Value));
+                        DataRow[] Rows = subdt.Select(key + "='" + getStr(row.Cells[key].Value).Replace("'", "''") + "'");
                         if (Rows.Length > 0)
                         {
                             Infragistics.Win.Appearance ap = new Infragistics.Win.Appearance();
@@ -508,7 +508,7 @@ namespace Core.Mes.Client.Common
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
         public string getStr(object obj)

@@ -191,6 +191,12 @@ namespace Core.Mes.Client.Common.Tests
                 Assert.Null(grid.Rows[0].Appearance);
                 Assert.Equal(Color.Red, grid.Rows[2].Appearance.ForeColor);
                 Assert.Equal(Activation.Disabled, grid.Rows[2].Cells["SelectKey"].Activation);
+
+                DataTable names = CodeNames().Tables[0];
+                UltraGrid namesGrid = new UltraGrid { DataSource = names };
+                form.SetRowBackColor("BASECODE = '02'", "BASENAME", Color.Blue, names, namesGrid, false);
+                Assert.Null(namesGrid.Rows[0].Appearance);
+                Assert.Equal(Color.Blue, namesGrid.Rows[1].Appearance.ForeColor);
             }
         }
 
