@@ -49,7 +49,9 @@ namespace Core.Mes.Client.Common
                         aryKeys[0].val = (int)fKeys.GetValue(aryKeys[0].sItem);
                         aryKeys[0].isExist = true;
                         fKeys.SetValue(aryKeys[0].sItem, -2147481088L, RegistryValueKind.DWord);
-                        fKeys.Close();
+                    }
+                    fKeys.Close();
+                    }
 
                         #region 剩下的
                         aryKeys[1].rootKey = rootKey;
@@ -60,10 +62,12 @@ namespace Core.Mes.Client.Common
                         fKeys = rootKey.OpenSubKey(aryKeys[1].sKey, true);
                         if (fKeys != null)
                         {
-                           
-                            aryKeys[1].val = (int)fKeys.GetValue(aryKeys[1].sItem);
-                            aryKeys[1].isExist = true;
-                            fKeys.SetValue(aryKeys[1].sItem, -2147481088L, RegistryValueKind.DWord);
+                            if (fKeys.GetValue(aryKeys[1].sItem) != null)
+                            {
+                                aryKeys[1].val = (int)fKeys.GetValue(aryKeys[1].sItem);
+                                aryKeys[1].isExist = true;
+                                fKeys.SetValue(aryKeys[1].sItem, -2147481088L, RegistryValueKind.DWord);
+                            }
                             fKeys.Close();
                         }
 
@@ -75,10 +79,12 @@ namespace Core.Mes.Client.Common
                         fKeys = rootKey.OpenSubKey(aryKeys[2].sKey, true);
                         if (fKeys != null)
                         {
-
-                            aryKeys[2].val = (int)fKeys.GetValue(aryKeys[2].sItem);
-                            aryKeys[2].isExist = true;
-                            fKeys.SetValue(aryKeys[2].sItem, -2147481088L, RegistryValueKind.DWord);
+                            if (fKeys.GetValue(aryKeys[2].sItem) != null)
+                            {
+                                aryKeys[2].val = (int)fKeys.GetValue(aryKeys[2].sItem);
+                                aryKeys[2].isExist = true;
+                                fKeys.SetValue(aryKeys[2].sItem, -2147481088L, RegistryValueKind.DWord);
+                            }
                             fKeys.Close();
                         }
 
@@ -90,15 +96,15 @@ namespace Core.Mes.Client.Common
                         fKeys = rootKey.OpenSubKey(aryKeys[3].sKey, true);
                         if (fKeys != null)
                         {
-
-                            aryKeys[3].val = (int)fKeys.GetValue(aryKeys[3].sItem);
-                            aryKeys[3].isExist = true;
-                            fKeys.SetValue(aryKeys[3].sItem, -2147481088L, RegistryValueKind.DWord);
+                            if (fKeys.GetValue(aryKeys[3].sItem) != null)
+                            {
+                                aryKeys[3].val = (int)fKeys.GetValue(aryKeys[3].sItem);
+                                aryKeys[3].isExist = true;
+                                fKeys.SetValue(aryKeys[3].sItem, -2147481088L, RegistryValueKind.DWord);
+                            }
                             fKeys.Close();
                         }
                         #endregion
-                    }
-                    }
 			        #endregion
 
 			    #region 第二组
@@ -112,12 +118,15 @@ namespace Core.Mes.Client.Common
                     fKeys = rootKey.OpenSubKey(aryKeys[4].sKey, true);
                     if (fKeys != null)
                     {
-                        if (fKeys.GetValue(aryKeys[4].sItem) is Array)
-                            aryKeys[4].val = BitConverter.ToInt32((byte[])fKeys.GetValue(aryKeys[4].sItem), 0);
-                        else
-                            aryKeys[4].val = (int)fKeys.GetValue(aryKeys[4].sItem);
-                        aryKeys[4].isExist = true;
-                        fKeys.SetValue(aryKeys[4].sItem, 0x00010000, RegistryValueKind.DWord);
+                        if (fKeys.GetValue(aryKeys[4].sItem) != null)
+                        {
+                            if (fKeys.GetValue(aryKeys[4].sItem) is Array)
+                                aryKeys[4].val = BitConverter.ToInt32((byte[])fKeys.GetValue(aryKeys[4].sItem), 0);
+                            else
+                                aryKeys[4].val = (int)fKeys.GetValue(aryKeys[4].sItem);
+                            aryKeys[4].isExist = true;
+                            fKeys.SetValue(aryKeys[4].sItem, 0x00010000, RegistryValueKind.DWord);
+                        }
                         fKeys.Close();
                     }
 			    #endregion

@@ -8,6 +8,7 @@ namespace Core.Mes.Client.Common.Tests
     {
         private const string Sheet12 = @"SOFTWARE\Classes\Excel.Sheet.12";
         private const string Sheet8 = @"SOFTWARE\Classes\Excel.Sheet.8";
+        private const string MacroSheet12 = @"SOFTWARE\Classes\Excel.SheetMacroEnabled.12";
 
         private static int BrowserFlags(string key)
         {
@@ -53,6 +54,33 @@ namespace Core.Mes.Client.Common.Tests
             {
                 Registry.LocalMachine.DeleteSubKeyTree(Sheet12);
                 Registry.LocalMachine.DeleteSubKeyTree(Sheet8);
+            }
+        }
+
+        [Fact]
+        public void KeysWithoutBrowserFlagsAreLeftAndTheOthersStillSet()
+        {
+            Registry.LocalMachine.CreateSubKey(Sheet12).Close();
+            Registry.LocalMachine.CreateSubKey(Sheet8).Close();
+            using (RegistryKey k = Registry.LocalMachine.CreateSubKey(MacroSheet12))
+                k.SetValue("BrowserFlags", 7, RegistryValueKind.DWord);
+            try
+            {
+                using (frmIEBrowser form = new frmIEBrowser { sUrl = "about:blank" })
+                {
+                    form.Show();
+                    Assert.Equal(-2147481088, BrowserFlags(MacroSheet12));
+                    form.Close();
+                }
+                Assert.Equal(7, BrowserFlags(MacroSheet12));
+                using (RegistryKey k = Registry.LocalMachine.OpenSubKey(Sheet8))
+                    Assert.Null(k.GetValue("BrowserFlags"));
+            }
+            finally
+            {
+                Registry.LocalMachine.DeleteSubKeyTree(Sheet12);
+                Registry.LocalMachine.DeleteSubKeyTree(Sheet8);
+                Registry.LocalMachine.DeleteSubKeyTree(MacroSheet12);
             }
         }
     }
