@@ -14,7 +14,7 @@ namespace Core.Mes.Client.Common
             DataSet dsResult = new DataSet();
             try
             {
-                dsResult = (DbCommon.returnDataSet(SqlCollection.RhsSqlCollection.returnSqlOfStl_Rhs_Oxygenblowing(param.sqlCondition), param.ob));
+                dsResult = DbCommon.returnDataSet(SqlCollection.RhsSqlCollection.returnSqlOfStl_Rhs_Oxygenblowing(param.sqlCondition), param.ob);
             }
             catch
             { throw; }

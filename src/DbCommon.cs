@@ -99,8 +99,6 @@ namespace Core.Mes.Client.Common
         /// <returns></returns>
         public static string executeDbNoQuery(string sqlStr, OpeBase ob)
         {
-            string rValue = "";
-
             try
             {
                 FrmBase frm = new FrmBase();
@@ -117,8 +115,6 @@ namespace Core.Mes.Client.Common
                 {
                     return ex.Message;
                 }
-
-                rValue = param.ReturnInfo.ToString();
 
                 return param.ReturnInfo.ToString();
 

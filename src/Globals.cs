@@ -202,7 +202,7 @@ namespace Core.Mes.Client.Common
                 if (ten_interval >= 0)
                     return dResult.ToString();
                 else
-                    return ValWithDigits(dResult.ToString(), Math.Abs(ten_interval)); ;
+                    return ValWithDigits(dResult.ToString(), Math.Abs(ten_interval));
             }
             catch (Exception exp)
             {
@@ -716,7 +716,7 @@ namespace Core.Mes.Client.Common
             {
                 // Unlike caculateTime this returns 0 whenever the end is not after the start,
                 // without falling back to the current time.
-                iMinuteSpan = Convert.ToInt32(Math.Round(((TimeSpan)(endTime - startTime)).TotalMinutes));
+                iMinuteSpan = Convert.ToInt32(Math.Round((endTime - startTime).TotalMinutes));
             }
             return iMinuteSpan;
         }

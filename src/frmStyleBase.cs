@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -378,7 +377,7 @@ namespace Core.Mes.Client.Common
         {
             ulNumEdor.ImeMode = ImeMode.Disable;
             ulNumEdor.DisplayStyle = Infragistics.Win.EmbeddableElementDisplayStyle.VisualStudio2005;
-            if ((ulNumEdor.Enabled && !ulNumEdor.ReadOnly))
+            if (ulNumEdor.Enabled && !ulNumEdor.ReadOnly)
                 ulNumEdor.Appearance.BackColor = Color.White;
         }
 
@@ -442,15 +441,14 @@ namespace Core.Mes.Client.Common
         {
             try
             {
-                bool flag = true;
                 List<string> PriKeyList = new List<string>();
                 PriKeyList.Add(key);
-                flag = SetPriKey(PriKeyList, table);
+                bool hasPriKey = SetPriKey(PriKeyList, table);
                 DataView dv = new DataView();
                 dv.Table = table;
                 dv.RowFilter = condition;
                 DataTable subdt = dv.ToTable();
-                if (flag)
+                if (hasPriKey)
                 {
                     foreach (UltraGridRow row in Grid.Rows)
                     {

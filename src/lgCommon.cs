@@ -106,8 +106,6 @@ namespace Core.Mes.Client.Common
             {
                 throw;
             }
-
-            return "";
         }
 
         /// <summary>

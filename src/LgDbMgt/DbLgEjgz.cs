@@ -30,7 +30,6 @@ namespace Core.Mes.Client.Common.LgDbMgt
 
         public string ExecuteNonQuery(DbClientParam param)
         {
-            string rstr = "";
             try
             {
                 FrmBase fb = new FrmBase();
@@ -46,14 +45,12 @@ namespace Core.Mes.Client.Common.LgDbMgt
                     return ex.Message;
                 }
 
-                rstr = cp.ReturnInfo.ToString();
                 return cp.ReturnInfo.ToString();
             }
             catch (Exception ex)
             {
                 return ex.Message;
             }
-            return rstr;
         }
 
         #endregion

@@ -75,7 +75,7 @@ namespace Infragistics.Win
         public Appearance Appearance { get; } = new Appearance();
         public bool FlatMode { get; set; }
         public bool ReadOnly { get; set; }
-        public new UIElementBorderStyle BorderStyle { get; set; }
+        public UIElementBorderStyle BorderStyle { get; set; }
         public EmbeddableElementDisplayStyle DisplayStyle { get; set; }
     }
 }
