@@ -50,15 +50,15 @@ namespace Core.Mes.Client.Common
         //根据炉次号获取浇次的炉次序号
         public  int  returnHeatSeqByCastSeq(string heatNo)
         {
-            string cc_no = string.Format(" and CHARGE_NO = '{0}'", escapeSqlValue(heatNo));
-            ClientParam my_c_param1 = new ClientParam("", cc_no, _cParam.ob);
+            string sqlCondition = string.Format(" and CHARGE_NO = '{0}'", escapeSqlValue(heatNo));
+            ClientParam chargeParam = new ClientParam("", sqlCondition, _cParam.ob);
             string castNo = "";
             int heatSeq = 0;
             int recCnt = 0;
             bool ifBreak = false;
             try
             {
-                castNo = CommonLgPlanMgt.return3qCastNoByHeatNo(my_c_param1);
+                castNo = CommonLgPlanMgt.return3qCastNoByHeatNo(chargeParam);
             }
             catch
             { throw; }
@@ -93,15 +93,14 @@ namespace Core.Mes.Client.Common
         //根据炉次号获取连铸钢锭编号获取炉次序号
         public  int returnHeatSeqByCastSeq(string heatNo,string vCastNo)
         {
-            string ccNo = vCastNo;
             int heatSeq = 0;
             int recCnt = 0;
             bool ifBreak = false;
-            if (ccNo.Length > 0)
+            if (vCastNo.Length > 0)
             {
                 try
                 {
-                    DataSet ds1 = returnDsOfCcmInfo(string.Format(" and MOULDNO = '{0}'", escapeSqlValue(ccNo)));
+                    DataSet ds1 = returnDsOfCcmInfo(string.Format(" and MOULDNO = '{0}'", escapeSqlValue(vCastNo)));
                     {
                         DataSet ds1New = lgCommon.returnDsByAscOrderFromSourceDataSet(ds1, "OPTDATE");
                         if (ds1New == null || ds1New.Tables.Count == 0)

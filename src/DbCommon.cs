@@ -67,12 +67,12 @@ namespace Core.Mes.Client.Common
 
                 DataTable dt = new DataTable();
 
-                CoreClientParam param1 = CoreClientParamMgt.ReturnCoreClientParamForQuery(param.sqlStr, dt);
+                CoreClientParam ccp = CoreClientParamMgt.ReturnCoreClientParamForQuery(param.sqlStr, dt);
 
-                frm.ExecuteQueryToDataTable(param1, CoreInvokeType.CLIENTINVOKE);
+                frm.ExecuteQueryToDataTable(ccp, CoreInvokeType.CLIENTINVOKE);
 
-                if (param1.ReturnCode != 0)
-                    throw new Exception(param1.ReturnInfo);
+                if (ccp.ReturnCode != 0)
+                    throw new Exception(ccp.ReturnInfo);
 
                 ds.Tables.Add(dt);
 

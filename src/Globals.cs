@@ -177,23 +177,23 @@ namespace Core.Mes.Client.Common
                 // Zero counts as negative here, but negating zero leaves it zero.
                 bool bFuhao = dResult > 0;//正负号
                 dResult = Math.Abs(dResult);//取绝对值                
-                int iIen = (int)dResult;//当前开始的那位                
+                int iIntPart = (int)dResult;//当前开始的那位                
                 // Rounding is half-to-even on the scaled value: 125 with ten_interval 1 scales to
                 // 12.5 and gives 120, while 135 gives 140.
-                if (dResult - iIen < (decimal)0.5)
+                if (dResult - iIntPart < (decimal)0.5)
                 {
-                    dResult = iIen * iMul;
+                    dResult = iIntPart * iMul;
                 }
-                else if (dResult - iIen > (decimal)0.5)
+                else if (dResult - iIntPart > (decimal)0.5)
                 {
-                    dResult = (iIen + 1) * iMul;
+                    dResult = (iIntPart + 1) * iMul;
                 }
                 else
                 {
-                    if (iIen % 2 == 0)
-                        dResult = iIen * iMul;
+                    if (iIntPart % 2 == 0)
+                        dResult = iIntPart * iMul;
                     else
-                        dResult = (iIen + 1) * iMul;
+                        dResult = (iIntPart + 1) * iMul;
                 }
                 if (!bFuhao)
                     dResult = 0 - dResult;
@@ -485,34 +485,34 @@ namespace Core.Mes.Client.Common
             string[] number ={"零", "壹", "贰", "叁", "肆", "伍", "陆", "柒", "捌", "玖" };
             string[] digit ={ "", "拾", "佰", "仟" };
             string[] bit ={ "元", "万", "亿", "万亿" };
-            string str秒, str;
+            string strFraction, str;
             // The last two characters are taken as 角 and 分 digits, so the input is an amount in
             // cents without a decimal point; "12345" gives 壹佰贰拾叁元肆角伍分.
             if (strNum.Length > 2)
             {
                 str = strNum.Substring(0, strNum.Length - 2);
-                str秒 = strNum.Substring(strNum.Length - 2, 2);
+                strFraction = strNum.Substring(strNum.Length - 2, 2);
             }
             else
             {
                 str = "";
-                str秒 = strNum;
+                strFraction = strNum;
             }
             string strCex = "";
             // With a single trailing character only 分 is written, so "5" gives 伍分 with no 元 part.
-            if (str秒.Length == 2)
+            if (strFraction.Length == 2)
             {
-                int intVal = Convert.ToInt32(str秒.Substring(0, 1));
+                int intVal = Convert.ToInt32(strFraction.Substring(0, 1));
                 strCex = number[intVal] + "角";
             }
-            if (str秒.Length > 0)
+            if (strFraction.Length > 0)
             {
-                int intVal = Convert.ToInt32(str秒.Substring(str秒.Length - 1, 1));
+                int intVal = Convert.ToInt32(strFraction.Substring(strFraction.Length - 1, 1));
                 strCex = strCex + number[intVal] + "分";
             }
             // Reached only for an empty input string; the integer part is then also empty and the
             // result is 零元整.
-            if (str秒.Length == 0)
+            if (strFraction.Length == 0)
             {
                 if (str.Length == 0)
                     strCex = "零元整";
@@ -687,26 +687,26 @@ namespace Core.Mes.Client.Common
         /// <returns></returns>
         public static int caculateTimeSeconds(DateTime startTime, DateTime endTime)
         {
-            int iMinuteSpan = 0;
+            int iSecondSpan = 0;
             if (endTime > startTime)
             {
                 TimeSpan ts = endTime - startTime;
                 // Same rules as the minute version but rounded to whole seconds; spans beyond the
                 // int range throw.
-                iMinuteSpan = Convert.ToInt32(Math.Round(ts.TotalSeconds));
+                iSecondSpan = Convert.ToInt32(Math.Round(ts.TotalSeconds));
             }
             else if (startTime != endTime)
             {
                 //计算到现在的时间结束
                 if (startTime > System.DateTime.Now)
-                    iMinuteSpan = 0;
+                    iSecondSpan = 0;
                 else
                 {
                     TimeSpan ts = System.DateTime.Now - startTime;
-                    iMinuteSpan = Convert.ToInt32(Math.Round(ts.TotalSeconds));
+                    iSecondSpan = Convert.ToInt32(Math.Round(ts.TotalSeconds));
                 }
             }
-            return iMinuteSpan;
+            return iSecondSpan;
         }
 
         public static int JudgeTime(DateTime startTime, DateTime endTime)
